@@ -8,7 +8,7 @@ public class Achievement_Controller : MonoBehaviour
         // Without the true flag only active images are found, so the hidden "Badge" children are
         // skipped and only achievement slots are checked.
         Image[] images = gameObject.GetComponentsInChildren<Image>();
-        Player_Profile playerProfile = Player_Profile.GetProfile();
+        Profile playerProfile = Player_Profile.GetProfile();
         foreach (Image image in images)
         {
             string achievement = image.gameObject.name;
