@@ -24,6 +24,7 @@ public class Pause_Panel : MonoBehaviour
     public void OpenMainMenu()
     {
         Destroy(currentLevelMaster.gameObject);
+        MainMenu_Panel.SetActive(true);
         gameObject.SetActive(false);
     }
 
