@@ -75,6 +75,8 @@ public class Game_Controller : MonoBehaviour
         Team_Role_Panel.SetActive(false);
         Create_Profile_Panel.SetActive(true);
         PausePanel.SetActive(false);
+        // A new game starts from the first level, also when this object stayed active since the last one.
+        ResetLevels();
     }
 
     public void OpenResultsPanel()
