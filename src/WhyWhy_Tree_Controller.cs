@@ -19,11 +19,9 @@ public class WhyWhy_Tree_Controller : MonoBehaviour
     private void Awake()
     {
         //Instance
-        if (Instance == null)
-        {
-            // Only the first controller sets Instance; pieces always call RemoveFromSlot on it.
-            Instance = this;
-        }
+        // The newest tree takes the place: a tool reopened in the same frame replaces one whose Destroy
+        // is still pending. Pieces always call RemoveFromSlot on it.
+        Instance = this;
         //Getting all slots
         slots = GetComponentsInChildren<WhyWhy_Slot>();
     }
