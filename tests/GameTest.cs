@@ -23,7 +23,11 @@ public abstract class GameTest : IDisposable
         Host.Run(2);
     }
 
-    public void Dispose() => Assert.Empty(Host.Errors);
+    public void Dispose()
+    {
+        Directory.Delete(DataPath, true);
+        Assert.Empty(Host.Errors);
+    }
 
     /// <summary>Runs commands as typed, each followed by 2 s of game time; Host.Played holds the last one's sounds.</summary>
     protected static void Do(params string[] commands)

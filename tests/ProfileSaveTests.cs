@@ -1,17 +1,14 @@
-using System.IO;
 using System.Linq;
-using UnityEngine;
 using Xunit;
 
 // The game keeps static state, so tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class ProfileSaveTests
+public class ProfileSaveTests : GameTest
 {
     [Fact]
     public void A_profile_turned_into_a_save_and_back_keeps_every_field_and_stat_under_its_key()
     {
-        Host.DataPath = Directory.CreateTempSubdirectory().FullName;
         Profile profile = new Profile("Ana", "Portugal", "20", "Female") { Planet = "Social" };
         profile.Badges.Add("WhyWhy");
         profile.Tools.Add("WhyWhy");
