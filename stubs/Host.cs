@@ -128,8 +128,7 @@ namespace UnityEngine
         {
             Vector3 position = transform.position;
             bool wasActive = transform.gameObject.activeInHierarchy;
-            if (transform.parent is null) Roots.Remove(transform.gameObject);
-            else transform.parent.children.Remove(transform);
+            Detach(transform);
             transform.parent = parent;
             if (parent is not null) parent.children.Add(transform);
             else if (transform.gameObject.live) Roots.Add(transform.gameObject);
@@ -138,6 +137,13 @@ namespace UnityEngine
             if (!transform.gameObject.live || wasActive == transform.gameObject.activeInHierarchy) return;
             if (wasActive) Disable(transform.gameObject);
             else Wake(transform.gameObject);
+        }
+
+        /// <summary>Takes a transform out of its parent's children, or out of the scene's roots.</summary>
+        static void Detach(Transform transform)
+        {
+            if (transform.parent is null) Roots.Remove(transform.gameObject);
+            else transform.parent.children.Remove(transform);
         }
 
         internal static void Keep(Object target)
@@ -158,8 +164,7 @@ namespace UnityEngine
         {
             if (go.destroyed) return;
             if (go.live && go.activeInHierarchy) Disable(go);
-            if (go.transform.parent is null) Roots.Remove(go);
-            else go.transform.parent.children.Remove(go.transform);
+            Detach(go.transform);
             kept.Remove(go);
             MarkDestroyed(go);
         }
