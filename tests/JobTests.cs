@@ -150,7 +150,9 @@ public class JobTests : GameTest
         Assert.Equal(1, Find<CanvasGroup>("End_Panel").alpha);
         Assert.Contains("Gantt", Player.Badges);
 
-        Do("click Details", "click Close details");
+        Do("click Details");
+        Assert.Equal(new[] { "Click" }, Host.Played);
+        Do("click Close details");
         Assert.False(Shows("Details_Done"));
         Do("click Details", "drag TaskD Day1", "click Close details");
         Assert.True(Shows("Details_Done"));
@@ -193,6 +195,8 @@ public class JobTests : GameTest
         Assert.Equal(new[] { "WhyWhy" }, ShownBadges());
         Do("click Pause", "click Main menu", "click Achievements");
         Assert.Equal(new[] { "WhyWhy" }, ShownBadges());
+        Do("click Close");
+        Assert.Equal(new[] { "Click" }, Host.Played);
     }
 
     static string[] ShownBadges() =>
@@ -228,7 +232,7 @@ public class JobTests : GameTest
     {
         AudioSource[] sources = Object.FindObjectsOfType<AudioSource>();
         Do("click Music");
-        Assert.Equal(new[] { "Click", "Click" }, Host.Played);
+        Assert.Equal(new[] { "Click" }, Host.Played);
         Do("click Sound effects");
         bool[] muted = { sources[0].mute, sources[1].mute };
         string[] played = Host.Played.ToArray();
