@@ -44,6 +44,8 @@ public class DragDrop : MonoBehaviour, IBeginDragHandler, IEndDragHandler, IDrag
             card_Controller.card_Dragging = true;
             // Seeds last_Position so the first OnDrag measures from where the drag began.
             last_Position = eventData.position;
+            // A new drag clears the distance left by a short one.
+            reset = null;
         }
 
 
@@ -52,7 +54,7 @@ public class DragDrop : MonoBehaviour, IBeginDragHandler, IEndDragHandler, IDrag
 
     bool tweening = false;
 
-    bool reset;
+    string reset;
 
     public void OnDrag(PointerEventData eventData)
     {
@@ -66,14 +68,14 @@ public class DragDrop : MonoBehaviour, IBeginDragHandler, IEndDragHandler, IDrag
             if (current_Position.x > last_Position.x)
             {
 
-                // On a direction change, the distance and tween flag are cleared once; reset stops
-                // this from repeating each frame until the 60 pixel mark is passed again.
-                if ((direction != "Moving Right") && !card_Controller.ChoiceTaken && !reset)
+                // On a direction change, the distance and tween flag are cleared once; reset holds the
+                // direction cleared for, so this does not repeat each frame of the same direction.
+                if ((direction != "Moving Right") && !card_Controller.ChoiceTaken && reset != "Moving Right")
                 {
                     dragging_distance = 0;
                     tweening = false;
                     direction = null;
-                    reset = true;
+                    reset = "Moving Right";
                 }
 
 
@@ -85,7 +87,7 @@ public class DragDrop : MonoBehaviour, IBeginDragHandler, IEndDragHandler, IDrag
 
                 if (dragging_distance > 60)
                 {
-                    reset = false;
+                    reset = null;
                     direction = "Moving Right";
                     // tweening keeps a 0.5 second tilt from being restarted every frame;
                     // EndTweening clears it.
@@ -102,12 +104,12 @@ public class DragDrop : MonoBehaviour, IBeginDragHandler, IEndDragHandler, IDrag
             }
             else if (current_Position.x < last_Position.x)
             {
-                if ((direction != "Moving Left") && !card_Controller.ChoiceTaken && !reset)
+                if ((direction != "Moving Left") && !card_Controller.ChoiceTaken && reset != "Moving Left")
                 {
                     dragging_distance = 0;
                     tweening = false;
                     direction = null;
-                    reset = true;
+                    reset = "Moving Left";
                 }
 
                 dragging_distance = dragging_distance + Mathf.Abs(current_Position.x - last_Position.x);
@@ -116,7 +118,7 @@ public class DragDrop : MonoBehaviour, IBeginDragHandler, IEndDragHandler, IDrag
 
                 if (dragging_distance > 60)
                 {
-                    reset = false;
+                    reset = null;
                     direction = "Moving Left";
                     if (!tweening)
                     {

@@ -37,8 +37,8 @@ public class Tutotial_DragAndDrop : MonoBehaviour, IBeginDragHandler, IEndDragHa
     //Tweening
     private bool tweening = false;
 
-    //bool for reseting dragging distance
-    private bool reset = false;
+    //Direction the dragging distance was last reset for
+    private string reset = null;
 
 
     /// <summary>
@@ -75,6 +75,8 @@ public class Tutotial_DragAndDrop : MonoBehaviour, IBeginDragHandler, IEndDragHa
         card_Controller.card_Dragging = true;
         //Make sure last position is updated
         last_Position = eventData.position;
+        //A new drag resets the dragging distance
+        reset = null;
     }
 
     public void OnDrag(PointerEventData eventData)
@@ -89,9 +91,9 @@ public class Tutotial_DragAndDrop : MonoBehaviour, IBeginDragHandler, IEndDragHa
             //Check if mouse position x is bigger than last position x --> going right
             if (current_Position.x > last_Position.x)
             {
-                // reset stays true until the threshold is crossed, so the distance is zeroed once
-                // per change of direction, not on every frame before 60.
-                if (direction != "Moving Right" && !card_Controller.ChoiceTaken && !reset)
+                // reset holds the direction it was zeroed for, so the distance is zeroed once per
+                // change of direction, not on every frame before 60.
+                if (direction != "Moving Right" && !card_Controller.ChoiceTaken && reset != "Moving Right")
                 {
                     //Resetting dragging distance, cancel all Tweens, set tweening to false and set direction to null
                     dragging_distance = 0;
@@ -100,7 +102,7 @@ public class Tutotial_DragAndDrop : MonoBehaviour, IBeginDragHandler, IEndDragHa
                     LeanTween.cancelAll();
                     tweening = false;
                     direction = null;
-                    reset = true;
+                    reset = "Moving Right";
                 }
                 //Adding the current dragging distance
                 dragging_distance += Mathf.Abs(current_Position.x - last_Position.x);
@@ -109,7 +111,7 @@ public class Tutotial_DragAndDrop : MonoBehaviour, IBeginDragHandler, IEndDragHa
                 {
                     // Distance sums absolute x steps in screen pixels: moves of 25, 20 and 20 give
                     // 65, which passes 60.
-                    reset = false;
+                    reset = null;
                     //Set direction and starting to tween
                     direction = "Moving Right";
                     //Only start one tween
@@ -127,18 +129,18 @@ public class Tutotial_DragAndDrop : MonoBehaviour, IBeginDragHandler, IEndDragHa
             //Does the same procedure but the other way around in case the dragging is going left
             else if (current_Position.x < last_Position.x)
             {
-                if (direction != "Moving Left" && !card_Controller.ChoiceTaken && !reset)
+                if (direction != "Moving Left" && !card_Controller.ChoiceTaken && reset != "Moving Left")
                 {
                     dragging_distance = 0;
                     LeanTween.cancelAll();
                     tweening = false;
                     direction = null;
-                    reset = true;
+                    reset = "Moving Left";
                 }
                 dragging_distance += Mathf.Abs(current_Position.x - last_Position.x);
                 if (dragging_distance > 60)
                 {
-                    reset = false;
+                    reset = null;
                     direction = "Moving Left";
                     if (!tweening)
                     {

@@ -55,7 +55,12 @@ public class JobTests : GameTest
     {
         NewGame();
         Assert.Equal("there is no card to swipe", Pointer.Command("swipe left"));
-        Do("wait 3", "swipe left");
+        Do("wait 3");
+        Pointer.Swipe(50);
+        Pointer.Swipe(50);
+        Host.Run(2);
+        Assert.True(Shows("Tutorial_Canvas"));
+        Do("swipe left");
         Assert.False(Shows("Tutorial_Canvas"));
         Assert.StartsWith("Your team has been chosen", Find<TMP_Text>("Intro_Text").text);
         Do("click Next");

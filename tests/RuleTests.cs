@@ -1,15 +1,27 @@
 using System.Linq;
 using TMPro;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
+using Object = UnityEngine.Object;
 
 public class RuleTests : GameTest
 {
     [Fact]
-    public void A_card_dragged_60_px_chooses_nothing()
+    public void A_card_chooses_a_side_only_past_60_px_one_way_within_one_drag()
     {
         ToStory();
         Pointer.Swipe(60);
+        Pointer.Swipe(50);
+        DragDrop card = Object.FindObjectsOfType<DragDrop>().Last();
+        PointerEventData data = new PointerEventData();
+        card.OnBeginDrag(data);
+        foreach (float x in new[] { 40f, 15f })
+        {
+            data.position = new Vector2(x, 0);
+            card.OnDrag(data);
+        }
+        card.OnEndDrag(data);
         Host.Run(2);
         Assert.Equal("Start", LevelMaster.Instance.CurrentCard);
         Assert.All(Player.Stats.Values, score => Assert.Equal(0, score));
