@@ -68,8 +68,10 @@ public class Card_Controller : MonoBehaviour
         image.sprite = card.Card_Sprite();  
         mainText.text = card.Title();
         
-        // Hide handlers are added again for every card and each removes itself when it fires, so a
-        // card gets exactly one hide per side.
+        // Hide handlers are added again for every card; each removes itself when it fires, and the
+        // one that did not fire is removed here, so a card gets exactly one hide per side.
+        choice_areas[1].choice -= Hide_Card_Left;
+        choice_areas[0].choice -= Hide_Card_Right;
         choice_areas[1].choice += Hide_Card_Left;
         choice_areas[0].choice += Hide_Card_Right;
 

@@ -76,6 +76,7 @@ public class JobTests : GameTest
         ToStory();
         Assert.Equal(0.25f, Bar);
         Do("swipe right");
+        Assert.All(Find<Card_Controller>("Story").GetComponentsInChildren<Card_Choice_Area>(), area => Assert.Equal(2, area.choice.GetInvocationList().Length));
         Assert.Equal(2, Player.Stats["Realistic"]);
         Assert.Equal(("Plan", 0.5f), (LevelMaster.Instance.CurrentCard, Bar));
         Do("swipe left");
