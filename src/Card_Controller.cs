@@ -198,9 +198,8 @@ public class Card_Controller : MonoBehaviour
         choice_areas[0].choice -= Hide_Card_Right;
 
         ChoiceTaken = true;
-        // Moves along x by startPos.y plus 2500, while the left swipe uses startPos.x; both end at
-        // y 0.
-        LeanTween.move(subcard, new Vector2(startPos.y + 2500, 0), 1);
+        // Moves along x to startPos.x plus 2500, as the left swipe to minus 2500; both end at y 0.
+        LeanTween.move(subcard, new Vector2(startPos.x + 2500, 0), 1);
         LeanTween.rotateAroundLocal(subcard, Vector3.forward, -360,1);
 
         // On a branch card the next card id comes from the Branch just stored by Choice_Right, so
