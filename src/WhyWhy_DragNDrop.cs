@@ -103,6 +103,8 @@ public class WhyWhy_DragNDrop : MonoBehaviour, IBeginDragHandler, IDragHandler, 
 
             //Can hover on raycast again
             canvasGroup.blocksRaycasts = true;
+            //Nothing stays selected after the drag, so dragging a locked piece drops nothing
+            Selected = null;
         }
     }
 

@@ -62,6 +62,8 @@ public class WhyWhy_Slot : MonoBehaviour, IDropHandler
     /// </summary>
     virtual public void OnDrop(PointerEventData eventData)
     {
+        //A locked piece is never selected, so its drag drops nothing
+        if (WhyWhy_DragNDrop.Selected == null) return;
         //If nothing was in the slot before
         if (!Used_Slot)
         {

@@ -22,6 +22,8 @@ public class Whywhy_ParentSlot : WhyWhy_Slot
     /// </summary>
     public override void OnDrop(PointerEventData eventData)
     {
+        //A locked piece is never selected, so its drag drops nothing
+        if (WhyWhy_DragNDrop.Selected == null) return;
         //If nothing was in the slot before
         if (!Used_Slot)
         {

@@ -169,7 +169,9 @@ public class JobTests : GameTest
     {
         OpenTool("WhyWhy");
         WhyWhy_Slot why2 = Find<WhyWhy_Slot>("Why2"), why3 = Find<WhyWhy_Slot>("Why3");
-        SolveWhyWhy();
+        Do("drag ReasonA Why2", "drag Cause Why1", "drag Weather Problem", "drag ReasonA Why3");
+        Assert.False(why3.Used_Slot);
+        Do("drag ReasonB Why3");
         Assert.Equal(new[] { "There are too few jobs." }, why2.correct_Answers);
         Assert.Equal(new[] { "The villages are far apart." }, why3.correct_Answers);
         Assert.True(Shows("Ready"));
