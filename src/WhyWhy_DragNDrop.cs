@@ -12,6 +12,8 @@ public class WhyWhy_DragNDrop : MonoBehaviour, IBeginDragHandler, IDragHandler, 
 
     //Position when the game starts
     public Vector2 Startposition;
+    //Position it goes back to once taken out of a slot
+    private Vector2 first_Position;
 
     //Static Dnd
     public static WhyWhy_DragNDrop Selected;
@@ -53,6 +55,7 @@ public class WhyWhy_DragNDrop : MonoBehaviour, IBeginDragHandler, IDragHandler, 
 
         //Setting start position
         Startposition = rectTransform.anchoredPosition;
+        first_Position = Startposition;
     }
 
     protected virtual void Start()
@@ -70,6 +73,8 @@ public class WhyWhy_DragNDrop : MonoBehaviour, IBeginDragHandler, IDragHandler, 
 
             //Removing itself form the current slot it is in, if any
             WhyWhy_Tree_Controller.Instance.RemoveFromSlot(this);
+            //Out of the slot, a reset sends it back to where it started
+            Startposition = first_Position;
 
             //Setting selected to itself
             Selected = this;

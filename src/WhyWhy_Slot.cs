@@ -70,7 +70,7 @@ public class WhyWhy_Slot : MonoBehaviour, IDropHandler
             //Set position and text
             WhyWhy_DragNDrop.Selected.gameObject.transform.position = transform.position;
             whyWhy_DragNDrop = WhyWhy_DragNDrop.Selected;
-            // Storing the slot's position makes later resets return the piece here.
+            // The piece's start while it sits here; taken out, it gets its first start back.
             whyWhy_DragNDrop.Startposition = GetComponent<RectTransform>().anchoredPosition;
             textContained = whyWhy_DragNDrop.text_Contained;
             Used_Slot = true;

@@ -53,12 +53,17 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void A_piece_taken_out_of_a_reopened_why_why_tree_frees_its_slot()
+    public void A_piece_taken_out_of_a_slot_of_a_reopened_why_why_tree_frees_it_and_goes_back_to_its_start()
     {
         OpenTool("WhyWhy");
         Do("click Exit tool", "click Tools", "click WhyWhy");
+        WhyWhy_DragNDrop weather = Find<WhyWhy_DragNDrop>("Weather");
+        Vector2 start = weather.rectTransform.anchoredPosition;
         Do("drag Weather Why1", "drag Weather Problem");
         Assert.False(Find<WhyWhy_Slot>("Why1").Used_Slot);
+        Assert.Equal(start, weather.rectTransform.anchoredPosition);
+        Do("drag Weather Why2", "drag Weather Problem");
+        Assert.Equal(start, weather.rectTransform.anchoredPosition);
         SolveWhyWhy();
         Assert.True(Shows("Ready"));
     }
