@@ -36,9 +36,9 @@ public class Generic_Drop_Slot : MonoBehaviour
         if (occuping_DragNDrop != null)
         {
             Occupied = true;
+            occuping_DragNDrop.transform.SetParent(transform);
             occuping_DragNDrop.rectTransform.anchoredPosition = new Vector3(0, 0, 0);
             occuping_DragNDrop.Startposition = GetComponent<RectTransform>().anchoredPosition;
-            occuping_DragNDrop.transform.SetParent(transform);
             CheckIfCorrect();
         }
     }
