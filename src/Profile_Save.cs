@@ -50,7 +50,7 @@ public class Profile_Save
         tools = new string[profile.Tools.Count];
         for (int j = 0; j < tools.Length; j++)
         {
-            tools[j] = profile.Tools[j];;
+            tools[j] = profile.Tools[j];
         }
 
         planet = profile.Planet;
@@ -90,7 +90,7 @@ public class Profile_Save
         tools = new string[profile.Tools.Count];
         for (int k = 0; k < tools.Length; k++)
         {
-            tools[k] = profile.Tools[k]; ;
+            tools[k] = profile.Tools[k];
         }
 
         planet = profile.Planet;
