@@ -37,7 +37,7 @@ public class Generic_Drop_Slot : MonoBehaviour
         {
             Occupied = true;
             occuping_DragNDrop.transform.SetParent(transform);
-            occuping_DragNDrop.rectTransform.anchoredPosition = new Vector3(0, 0, 0);
+            occuping_DragNDrop.rectTransform.anchoredPosition = Vector2.zero;
             occuping_DragNDrop.Startposition = GetComponent<RectTransform>().anchoredPosition;
             CheckIfCorrect();
         }
@@ -64,7 +64,7 @@ public class Generic_Drop_Slot : MonoBehaviour
         {
             occuping_DragNDrop = Generic_DragNDrop.Selected;
             occuping_DragNDrop.transform.SetParent(transform);
-            occuping_DragNDrop.GetComponent<RectTransform>().anchoredPosition = new Vector3(0, 0, 0);
+            occuping_DragNDrop.GetComponent<RectTransform>().anchoredPosition = Vector2.zero;
             CheckIfCorrect();
             Occupied = true;
         }

@@ -51,7 +51,7 @@ public class Level_Tools : MonoBehaviour
         tool_Panel.SetActive(true);
         _tool.transform.SetAsLastSibling();
         _tool.SetActive(true);
-        _tool.transform.localScale = new Vector3(1f, 1f, 1f);
+        _tool.transform.localScale = Vector3.one;
 
         // The last button in the tool prefab, counting inactive ones, is taken as its exit button
         // and rewired to ReturnToTools.

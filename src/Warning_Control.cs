@@ -33,7 +33,7 @@ public class Warning_Control : MonoBehaviour
             LeanTween.cancel(warning_GO);
             warning_GO.SetActive(true);
             warning_GO.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
-            LeanTween.scale(warning_GO, new Vector3(1f, 1f, 1f), 0.5f).setLoopPingPong();
+            LeanTween.scale(warning_GO, Vector3.one, 0.5f).setLoopPingPong();
         }
     }
     public void HideWarning()
