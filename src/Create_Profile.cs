@@ -37,10 +37,10 @@ public class Create_Profile : MonoBehaviour
         age_Input = GetComponentsInChildren<TMP_InputField>()[1];
 
         country_Dropdown = GetComponentsInChildren<TMP_Dropdown>()[0];
-        country_Dropdown.value = (country_Dropdown.options.Count) - 1;
+        country_Dropdown.value = country_Dropdown.options.Count - 1;
 
         sex_Dropdown = GetComponentsInChildren<TMP_Dropdown>()[1];
-        sex_Dropdown.value = (sex_Dropdown.options.Count) - 1;
+        sex_Dropdown.value = sex_Dropdown.options.Count - 1;
         
 
 
@@ -79,7 +79,7 @@ public class Create_Profile : MonoBehaviour
 
             transform.GetChild(0).gameObject.SetActive(false);
             gameObject.SetActive(false);
-            Instantiate(Resources.Load("Tutorial_Canvas", typeof(GameObject)) as GameObject);
+            Instantiate(Resources.Load<GameObject>("Tutorial_Canvas"));
         }
     }
 }
