@@ -19,7 +19,7 @@ public class Card_Choice_Area : MonoBehaviour
         card_Controller = GetComponentInParent<Card_Controller>();
     }
 
-    public void GetText(string text)
+    public void SetText(string text)
     {
         choice_info = text;
     }

@@ -83,8 +83,8 @@ public class Card_Controller : MonoBehaviour
         // even if its left text is empty.
         if(card.Choice_Right_Text() != null && card.Choice_Right_Text() != "")
         {
-            choice_areas[1].GetText(card.Choice_Left_Text());
-            choice_areas[0].GetText(card.Choice_Right_Text());
+            choice_areas[1].SetText(card.Choice_Left_Text());
+            choice_areas[0].SetText(card.Choice_Right_Text());
 
             HasChoice = true;
 
@@ -119,8 +119,8 @@ public class Card_Controller : MonoBehaviour
 
         mainText.text = "";
 
-        choice_areas[1].GetText("");
-        choice_areas[0].GetText("");
+        choice_areas[1].SetText("");
+        choice_areas[0].SetText("");
 
         TextImage.gameObject.SetActive(true);
     }
