@@ -11,15 +11,15 @@ using UnityEngine.UI;
 /// </summary>
 public class Fade_Start : MonoBehaviour
 {
-    static bool newGame;
+    static bool fadePlayed;
     
     
     // Start is called before the first frame update
     void Start()
     {
-        if (!newGame)
+        if (!fadePlayed)
         {
-            newGame = true;
+            fadePlayed = true;
             StartCoroutine(WaitTofade());
         }
         else

@@ -8,14 +8,14 @@ public class Reset_ProfileIpnut : MonoBehaviour
 {
     private void OnEnable()
     {
-        foreach(TMP_InputField tMP in GetComponentsInChildren<TMP_InputField>())
+        foreach(TMP_InputField inputField in GetComponentsInChildren<TMP_InputField>())
         {
-            tMP.text = "";
+            inputField.text = "";
         }
 
-        foreach (TMP_Dropdown tMP in GetComponentsInChildren<TMP_Dropdown>())
+        foreach (TMP_Dropdown dropdown in GetComponentsInChildren<TMP_Dropdown>())
         {
-            tMP.value = 0;
+            dropdown.value = 0;
         }
     }
 }

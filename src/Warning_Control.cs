@@ -42,8 +42,8 @@ public class Warning_Control : MonoBehaviour
         warning_GO.SetActive(false);
     }
 
-    public void CalculateProgressBar(float fil)
+    public void CalculateProgressBar(float fill)
     {
-        progressBar.fillAmount = fil;
+        progressBar.fillAmount = fill;
     }
 }

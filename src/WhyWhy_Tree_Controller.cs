@@ -35,18 +35,18 @@ public class WhyWhy_Tree_Controller : MonoBehaviour
 
         // Counts pieces, not slots: done once every piece under this controller is locked correct,
         // and true at once if there are none.
-        bool slotsAreFull = true;
+        bool allPiecesCorrect = true;
 
         //Check if all DnDs are in their correct position
-        foreach (WhyWhy_DragNDrop ws in GetComponentsInChildren<WhyWhy_DragNDrop>())
+        foreach (WhyWhy_DragNDrop dnd in GetComponentsInChildren<WhyWhy_DragNDrop>())
         {
-            if (ws.correctPosition == false)
+            if (dnd.correctPosition == false)
             {
-                slotsAreFull = false;
+                allPiecesCorrect = false;
             }
         }
 
-        if (slotsAreFull == true)
+        if (allPiecesCorrect == true)
         {
             //Play sound, enable the ready button and fade in the end panel
             AudioController.PlaySound("Congratulations");

@@ -21,7 +21,7 @@ public class JobTests : GameTest
         Assert.Equal(clips, Host.Played);
 
         // As at a new start of the program: the splash fades out, then a later load drops it at once.
-        typeof(Fade_Start).GetField("newGame", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        typeof(Fade_Start).GetField("fadePlayed", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         Scene.Load();
         Host.Run(1.5f);
         float midFade = Find<Image>("Logo").color.a;
