@@ -5,19 +5,17 @@ public class Achievement_Controller : MonoBehaviour
 {
     private void OnEnable()
     {
+        Profile playerProfile = Player_Profile.GetProfile();
         // Without the true flag only active images are found, so the hidden "Badge" children are
         // skipped and only achievement slots are checked.
-        Image[] images = gameObject.GetComponentsInChildren<Image>();
-        Profile playerProfile = Player_Profile.GetProfile();
-        foreach (Image image in images)
+        foreach (Image image in gameObject.GetComponentsInChildren<Image>())
         {
             string achievement = image.gameObject.name;
             
             if (playerProfile.Badges.Contains(achievement))
             {
                 // The true flag is needed here because each Badge starts inactive.
-                Image[] childarray = image.GetComponentsInChildren<Image>(true);
-                foreach (Image child in childarray)
+                foreach (Image child in image.GetComponentsInChildren<Image>(true))
                 {
                     if (child.gameObject.name == "Badge")
                     {

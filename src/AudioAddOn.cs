@@ -7,9 +7,7 @@ public class AudioAddOn : MonoBehaviour
     {
         // Passing true also wires buttons that are inactive at Start, such as those on closed
         // panels.
-        Button[] buttons = GetComponentsInChildren<Button>(true);
-
-        foreach (Button button in buttons)
+        foreach (Button button in GetComponentsInChildren<Button>(true))
         {
             button.onClick.AddListener(() =>
             {

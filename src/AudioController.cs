@@ -97,10 +97,8 @@ public class AudioController : MonoBehaviour
     {
         // Inactive children are included here, so index 1 can differ from the one used in
         // SetSoundImages.
-        Image image = gameObject.GetComponentsInChildren<Image>(true)[1];
-        TMP_Text tmp_Text = gameObject.GetComponentInChildren<TMP_Text>(true);
-        image.sprite = sprite;
-        tmp_Text.text = text;
+        gameObject.GetComponentsInChildren<Image>(true)[1].sprite = sprite;
+        gameObject.GetComponentInChildren<TMP_Text>(true).text = text;
     }
 
     /// <summary>

@@ -111,8 +111,7 @@ public class Game_Controller : MonoBehaviour
     {
         if (current_Level < levels.Length)
         {
-            var level = Resources.Load<GameObject>(levels[current_Level]);
-            level = Instantiate(level);
+            var level = Instantiate(Resources.Load<GameObject>(levels[current_Level]));
             // Only the first level keeps the prefab's own active state; every later level is
             // switched on here.
             if (current_Level > 0)
