@@ -135,7 +135,7 @@ namespace UnityEngine
         public Transform parent { get; internal set; }
         public Vector3 localPosition { get; set; }
         public Quaternion rotation { get; set; }
-        public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
+        public Vector3 localScale { get; set; } = Vector3.one;
 
         public Vector3 position
         {
